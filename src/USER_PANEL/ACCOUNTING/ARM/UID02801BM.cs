@@ -815,6 +815,7 @@ namespace Ixlelin.UserPanel
         //----------------------------------------------------------
         // 데이터 접근권한 점검(Security Codes)을 적용한다.
         //----------------------------------------------------------
+        _DataPermission.TABLE_NAME = "CQTDTLM";
         _DataPermission.UpdateCondition(objCondition);
 
         // 데이터 리트리브
