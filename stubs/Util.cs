@@ -267,7 +267,7 @@ namespace Ixlelin.Framework.Util
         private List<VContexts> _Rows = new List<VContexts>();
         private VContexts _Row = new VContexts();
 
-        public List<AttributeMapping> Columns
+        internal List<AttributeMapping> Columns
         {
             get { return _Columns; }
         }
