@@ -58,10 +58,9 @@ namespace Ixlelin.Framework.Util
             return objRequest.Form[cName] ?? objRequest.QueryString[cName];
         }
 
-        /// <summary>the SQLite file of web.config's DbName, relative to the application</summary>
         private static string _DbName;
 
-        /// <summary>read once: a request's web configuration does not hold it</summary>
+        /// <summary>web.config's DbName, relative to the application; read once, as a test's request hides it</summary>
         public static string DbName()
         {
             return _DbName ?? (_DbName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DbName"]));
