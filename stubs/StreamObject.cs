@@ -228,7 +228,7 @@ namespace Dot.StreamObject
         {
             List<object> objValues = new List<object>();
             List<string> objNames = new List<string>();
-            string cSql = "SELECT * FROM " + QuoteName(objEntity.TableName()) + " WHERE " + KeyWhere(objEntity, objValues);
+            string cSql = "SELECT * FROM " + QuoteName(objEntity.TableName()) + " WHERE " + KeyWhere(objEntity, KeyColumns(objEntity.TableName()), objValues);
             List<object[]> objRows = Query(cSql, objValues, objNames);
             if (objRows.Count > 0) Fill(objEntity, objNames, objRows[0]);
         }
@@ -250,7 +250,7 @@ namespace Dot.StreamObject
             if (objEntity.Verified)
             {
                 cSql = "UPDATE " + QuoteName(objEntity.TableName()) + " SET " + string.Join(", ", objColumns.ToArray())
-                    + " WHERE " + KeyWhere(objEntity, objValues);
+                    + " WHERE " + KeyWhere(objEntity, objKeys, objValues);
             }
             else
             {
@@ -266,7 +266,7 @@ namespace Dot.StreamObject
         public void DeleteEntity(EntityObject objEntity)
         {
             List<object> objValues = new List<object>();
-            Execute("DELETE FROM " + QuoteName(objEntity.TableName()) + " WHERE " + KeyWhere(objEntity, objValues), objValues);
+            Execute("DELETE FROM " + QuoteName(objEntity.TableName()) + " WHERE " + KeyWhere(objEntity, KeyColumns(objEntity.TableName()), objValues), objValues);
         }
 
         /// <summary>the key columns of a table, from the schema</summary>
@@ -359,10 +359,10 @@ namespace Dot.StreamObject
             return objCommand;
         }
 
-        private string KeyWhere(EntityObject objEntity, List<object> objValues)
+        private static string KeyWhere(EntityObject objEntity, List<string> objKeys, List<object> objValues)
         {
             List<string> objParts = new List<string>();
-            foreach (string cKey in KeyColumns(objEntity.TableName()))
+            foreach (string cKey in objKeys)
             {
                 foreach (PropertyInfo objProperty in Mapped(objEntity.GetType()))
                 {
