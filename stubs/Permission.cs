@@ -26,11 +26,13 @@ namespace Ixlelin.Framework
         /// <summary>LOGON_ID and LOGON_LANG of a live block; an unknown one: empty values</summary>
         public VContexts this[string cLiveBlock]
         {
-            get
-            {
-                List<VContexts> objRows = new StreamContext(_DbName).Rows("SELECT LOGON_ID, LOGON_LANG FROM TLLIVEBLOCK WHERE LIVE_BLOCK = @p0", cLiveBlock);
-                return objRows.Count > 0 ? objRows[0] : new VContexts();
-            }
+            get { return LiveBlock(new StreamContext(_DbName), cLiveBlock); }
+        }
+
+        internal static VContexts LiveBlock(StreamContext objTrans, string cLiveBlock)
+        {
+            List<VContexts> objRows = objTrans.Rows("SELECT LOGON_ID, LOGON_LANG FROM TLLIVEBLOCK WHERE LIVE_BLOCK = @p0", cLiveBlock);
+            return objRows.Count > 0 ? objRows[0] : new VContexts();
         }
     }
 

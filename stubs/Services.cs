@@ -3,6 +3,8 @@
 // read from its table in the screen's SQLite database (stubs/schema.sql).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using Dot.StreamObject;
 using Ixlelin.Framework.Util;
 
@@ -189,6 +191,16 @@ namespace Ixlelin.Framework
         {
             VContexts objRow = _Trans.Rows("SELECT * FROM TLUSQLM WHERE USQL_CODE = @p0", cUSQL_CODE)[0];
             _oZZQLite = new ZZQLite(objRow.getValue("USQL_COLUMNS"), objRow.getValue("USQL_FROM"), objRow.getValue("USQL_ORDER"), _Restrict);
+
+            // the rows of the query's table that the live block's user may not see are left out
+            ZZDataPermission objDataPermission = new ZZDataPermission();
+            objDataPermission.Trans = _Trans;
+            objDataPermission.ZZLiveBlock = _ZZLiveBlock;
+            objDataPermission.TABLE_NAME = objRow.getValue("USQL_FROM");
+            objDataPermission.ZZLOGON_ID = XLiveManagement.LiveBlock(_Trans, _ZZLiveBlock).getValue("LOGON_ID");
+            Condition objCondition = new Condition();
+            objDataPermission.AccessCondition(objCondition);
+            _oZZQLite.AddCondition(objCondition);
         }
     }
 
@@ -242,6 +254,15 @@ namespace Ixlelin.Framework
         internal void AddEquals(string cColumn, string cValue)
         {
             _Wheres.Add(StreamContext.QuoteName(cColumn) + " = " + Quote(cValue));
+        }
+
+        /// <summary>the rows that the condition keeps, its values written in</summary>
+        internal void AddCondition(Condition objCondition)
+        {
+            List<object> objValues = new List<object>();
+            string cSql = Regex.Replace(objCondition.ToSql(objValues), "@p([0-9]+)",
+                objMatch => Quote(Convert.ToString(objValues[int.Parse(objMatch.Groups[1].Value)], CultureInfo.InvariantCulture)));
+            if (cSql != "") _Wheres.Add(cSql);
         }
 
         public void Make()

@@ -758,6 +758,7 @@ namespace Ixlelin.Framework.UI
         private string _VIEW_STAGEU_CODE = "";
         private string _ZZEventArgs = "";
         private string _Pointer_Value = "";
+        private string _ZZLiveBlock = "";
         private int _Page = 1;
         private List<Action<ZZQLite>> _Clauses = new List<Action<ZZQLite>>();
         private Wxf _Wxf = new Wxf();
@@ -845,9 +846,10 @@ namespace Ixlelin.Framework.UI
             set { _Pointer_Value = value; }
         }
 
-        /// <summary>the posted page: NAME_GOTO (a pager button), else NAME_PAGE</summary>
+        /// <summary>the posted page: NAME_GOTO (a pager button), else NAME_PAGE; and the signed-in live block</summary>
         public void OnInit(HttpContext objHttpContext)
         {
+            _ZZLiveBlock = ZZGeneral.XRequest(objHttpContext.Request, "ZZLiveBlock") ?? "";
             string cPage = ZZGeneral.XRequest(objHttpContext.Request, _Name + "_GOTO") ?? ZZGeneral.XRequest(objHttpContext.Request, _Name + "_PAGE") ?? "";
             _Page = Math.Max(1, new XConvert().ToInt(cPage));
         }
@@ -869,6 +871,7 @@ namespace Ixlelin.Framework.UI
             ZZSQLStatement objZZSQLStatement = new ZZSQLStatement();
             objZZSQLStatement.Trans = _Trans;
             objZZSQLStatement.UID_CODE = _UID_CODE;
+            objZZSQLStatement.ZZLiveBlock = _ZZLiveBlock;
             objZZSQLStatement.Process(_USQL_CODE);
             ZZQLite objZZQLite = objZZSQLStatement.oZZQLite;
             foreach (Action<ZZQLite> objClause in _Clauses) objClause(objZZQLite);

@@ -238,7 +238,9 @@ namespace Ixlelin.UserPanel.Tests
         {
             Sql("UPDATE CQTDTLM SET ZSECURITY_RIGHT = 90 WHERE CQT_DT = '" + LINE2 + "'");
 
-            Assert.Contains("<li>CQT_DT DataEOF DataEOF</li>", Event("RETRIEVE|NEXT", "&Txt_CQTDTLM_CQT_DT=" + LINE1));
+            string cHtml = Event("RETRIEVE|NEXT", "&Txt_CQTDTLM_CQT_DT=" + LINE1);
+            Assert.Contains("<li>CQT_DT DataEOF DataEOF</li>", cHtml);
+            Assert.DoesNotContain("<td>" + LINE2 + "</td>", cHtml);
             Assert.Contains("<li>CQT_DT DataNotFd </li>", Event("UPDATE", Line(LINE2, "P-2001", "9")));
             Assert.Contains("<li>CQT_DT DataNotFd </li>", Event("DELETE", Line(LINE2, "P-2001", "9")));
             Assert.Equal("2|104", Sql("SELECT COUNT(*) || '|' || SUM(CQT_REQ_QTY) FROM CQTDTLM"));
