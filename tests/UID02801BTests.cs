@@ -124,6 +124,11 @@ namespace Ixlelin.UserPanel.Tests
             Assert.Equal("site", Field(cHtml, "Txt_Quick_Data"));
             Assert.Contains("<td>" + LINE2 + "</td>", cHtml);
             Assert.DoesNotContain("<td>" + LINE1 + "</td>", cHtml);
+
+            cHtml = Event("RETRIEVE|LOOKUP", "&Txt_Quick_Field=&Txt_Quick_Data=" + LINE2);
+            cHtml = Event("RETRIEVE|ACTIVETAB", "&UID02801B.lookup=" + Field(cHtml, "UID02801B.lookup") + "&UID02801B.column=" + Field(cHtml, "UID02801B.column"));
+            cHtml = Event("RETRIEVE|LOOKUP", "&Txt_Quick_Field=" + Field(cHtml, "Txt_Quick_Field") + "&Txt_Quick_Data=" + Field(cHtml, "Txt_Quick_Data"));
+            Assert.Equal(LINE2, Field(cHtml, "Txt_CQTDTLM_CQT_DT"));
         }
 
         [Fact]
@@ -160,6 +165,11 @@ namespace Ixlelin.UserPanel.Tests
             Assert.Equal("6", Sql("SELECT CQT_REQ_QTY FROM CQTDTLM WHERE CQT_DT = '" + LINE2 + "'"));
             Assert.Equal("SALES01", Sql("SELECT ZCHG_USER FROM CQTDTLM WHERE CQT_DT = '" + LINE2 + "'"));
             Assert.Contains("<span id=\"Txt_CQTDTLM_UZCHG_USER\">SALES01</span>", cHtml);
+
+            Sql("CREATE TRIGGER CQTDTLM_CLOSED BEFORE UPDATE ON CQTDTLM BEGIN SELECT RAISE(ABORT, 'quotation is closed'); END");
+            cHtml = Event("UPDATE", Line(LINE2, "P-2001", "7"));
+            Assert.Equal("6", Sql("SELECT CQT_REQ_QTY FROM CQTDTLM WHERE CQT_DT = '" + LINE2 + "'"));
+            Assert.Contains("quotation is closed", cHtml);
         }
 
         [Fact]

@@ -73,7 +73,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "CQT_DT"; // by Primary Key
 
                     _UID02801BV.ZZPanels["UID02801B", "lookup"] = _UID02801BV.ZZLookup;
-                    _UID02801BV.ZZPanels["UID02801B", "column"] = _UID02801BV.ZZLookup;
+                    _UID02801BV.ZZPanels["UID02801B", "column"] = _UID02801BV.ZZWebOption;
 
                 }
             }
@@ -247,14 +247,16 @@ namespace Ixlelin.UserPanel
             }
             catch (Exception ex)
             {
+                _UID02801BV.Exceptions.Add(new LogisticException("UID02801B", ex.GetType().Name, ex.Message));
                 ZZTrace.Error(ZFILE_NAME, ex);
 
                 try
                 {
                     Trans.RollBack();
                 }
-                catch (Exception)
+                catch (Exception _ex)
                 {
+                    ZZTrace.Error(ZFILE_NAME, _ex);
                 }
             }
             finally
