@@ -297,7 +297,7 @@ namespace Ixlelin.UserPanel
 			objCQTDTLM_ITEM_NOBrw.Data_Viewer = "";
 			objCQTDTLM_ITEM_NOBrw.ACTIVE_FIELD = "PARTBLM.ITEM_NO";
 			objCQTDTLM_ITEM_NO.OnBlurEvents = "RefreshData('UGET0176A','XREF','Txt_CQTDTLM_ITEM_NO');";
-			objCQTDTLM_ITEM_NO.OnBlurEvents = "RefreshData('BXD20082A','VIEW','Txt_CQTDTLM_ITEM_NO');";
+			objCQTDTLM_ITEM_NO.OnBlurEvents += "RefreshData('BXD20082A','VIEW','Txt_CQTDTLM_ITEM_NO');";
 			objCQTDTLM_ITEM_NO.UGET_CODE = "UGET0176A";
  			objCQTDTLM_CQT_ITEM_NAME01.Name = "Txt_CQTDTLM_CQT_ITEM_NAME01";
  			objCQTDTLM_CQT_ITEM_NAME01.OnBlurEvents = ""; 
