@@ -314,7 +314,7 @@ namespace Ixlelin.UserPanel
 
             QueryRows quRows = new QueryRows(Trans);
             quRows.CommandText = oZZQLite.SQLStatement;
-            quRows.Top = 10;
+            quRows.Top = oZZSQLStatement01.Restrict;
             quRows.Open();
 
 
