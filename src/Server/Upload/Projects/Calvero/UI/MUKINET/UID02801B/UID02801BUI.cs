@@ -51,7 +51,6 @@ namespace Ixlelin.UserPanel
                     else
                     { //Lookup on ALL Columns Combo
                         String zzLookup = "";
-                        zzLookup = "";
                         zzLookup += ";CQTDTLM.CQT_NO";
                         zzLookup += ";CQTDTLM.CQT_DT";
                         zzLookup += ";CQTDTLM.ITEM_NO";
@@ -105,8 +104,8 @@ namespace Ixlelin.UserPanel
             {
                 ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + _ex.Name + " - " + _ex.Logistic + " - " + _ex.Refx);
             }
-            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + ((UID02801BE)ret).Exceptions.Count);
-            ZZTrace.Debug(ZFILE_NAME, ((UID02801BE)ret).CQT_DT);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + ret.Exceptions.Count);
+            ZZTrace.Debug(ZFILE_NAME, ret.CQT_DT);
 
             if (cDefined_Code == "LOOKUP")
             { // Get for Lookup
@@ -273,7 +272,6 @@ namespace Ixlelin.UserPanel
         public override void OnInit(HttpContext objHttpContext)
         {
             _UID02801BV.OnInit(objHttpContext);
-            DbName = _UID02801BV.DbName;
             DbName = _UID02801BV.DbName;
             ZZEventArgs = _UID02801BV.ZZEventArgs;
             ZZVIEW_STATUS_CODE = _UID02801BV.ZZVIEW_STATUS_CODE;
