@@ -320,12 +320,10 @@ namespace Ixlelin.UserPanel
 
             Wxf objWxf = new Wxf();
             objWxf.XDeclareStart();
-            AttributeMapping objAttributeMapping;
 
             foreach (AttributeMapping objAttribute in oZZQLite.AttributeMappings)
             {
-                objAttributeMapping = objAttribute;
-                objWxf.XDeclare(objAttributeMapping);
+                objWxf.XDeclare(objAttribute);
             }
             objWxf.XDeclareFinal();
 
@@ -341,17 +339,16 @@ namespace Ixlelin.UserPanel
                 int Index = 0;
                 foreach (AttributeMapping objAttribute in oZZQLite.AttributeMappings)
                 {
-                    objAttributeMapping = objAttribute;
                     objValue = quRows[Index];
-                    objWxf[objAttributeMapping.Name] = objValue;
-                    objZZCOLUMN.getDefault(objAttributeMapping.TableName, objAttributeMapping.ColumnName);
+                    objWxf[objAttribute.Name] = objValue;
+                    objZZCOLUMN.getDefault(objAttribute.TableName, objAttribute.ColumnName);
                     if (objZZCOLUMN.PK_COLUMN_BIT)
                     {
                         if (pkdata != "")
                         {
                             pkdata += "|";
                         }
-                        pkdata += ZZGeneral.Base64Encoder(objAttributeMapping.ColumnName + "=" + objValue);
+                        pkdata += ZZGeneral.Base64Encoder(objAttribute.ColumnName + "=" + objValue);
                     }
                     Index++;
                 }
@@ -552,7 +549,7 @@ namespace Ixlelin.UserPanel
                         //----------------------------------------------------------
                         // [110]레코드셋(List)에 담겨진 1行의 정보를 개체에 전송합니다.                 
                         //----------------------------------------------------------
-                        CQTDTLMEntity objCQTDTLMEntity = (CQTDTLMEntity)objList[0];
+                        CQTDTLMEntity objCQTDTLMEntity = objList[0];
                         ZZTrace.IXLELIN_DEBUG_LOG = true;
 
                         _Entity.CQT_NO = objCQTDTLMEntity.CQT_NO;
@@ -982,7 +979,7 @@ namespace Ixlelin.UserPanel
             //----------------------------------------------------------
             if (objRetrieveEntityObject.Verified)
             {
-                Trans.DeleteEntity((EntityObject)objRetrieveEntityObject);
+                Trans.DeleteEntity(objRetrieveEntityObject);
             }
             else
             {
