@@ -135,7 +135,6 @@ namespace Ixlelin.UserPanel
         }
 
         public void OnInit (System.Web.HttpContext objHttpContext){
-            UID_CODE = "UID02801B";
             DbName = ZZGeneral.DbName();
 			
 			_STATUS_DATA.OnInit(objHttpContext);
@@ -510,9 +509,8 @@ namespace Ixlelin.UserPanel
  			objCQTDTLM_XUID_CODE.NEW_LINE = true;
 			objCQTDTLM_XUID_CODE.Name = "Txt_CQTDTLM_XUID_CODE";
 			objCQTDTLM_XUID_CODE.Caption = this._Captions.Caption(UID_CODE,"lbl_XUID_CODE");
-			objCQTDTLM_XUID_CODE.Text = "UID02801B";
+			objCQTDTLM_XUID_CODE.Text = UID_CODE;
 			oXForm.AuthObject (objCQTDTLM_XUID_CODE);
- 		 	this._Captions.Caption(UID_CODE,"lbl_XUID_CODE");
 			objXDepend.Process ();
 			oXForm.AddXDepend (objXDepend.Depends);
 			oWindow.AddWebForm (oXForm);
@@ -617,7 +615,7 @@ namespace Ixlelin.UserPanel
       		this._WebCellsPanel.Process ();
 			
 			this.oWindow.WindowsStatus = this._STATUS_DATA;
-			this.oWindow.UID_CODE = "UID02801B";
+			this.oWindow.UID_CODE = UID_CODE;
 			this.oWindow.Template = "";
 			this.oWindow.Trans = Trans;
 			this.oWindow.Exceptions = Exceptions;
